@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
-using Notification;
 using Assets;
 /// <summary>
 /// Drives the panel slide transitions. It records the last hidden and the current shown panel sets
