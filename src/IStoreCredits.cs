@@ -5,7 +5,7 @@ using Soomla.Store;
 /// </summary>
 public class IStoreCredits : IStoreAssets
 {
-    public static VirtualGood REMOVE_AD = new LifetimeVG("Remove Ads", "No more ads",
+    private static readonly VirtualGood REMOVE_AD = new LifetimeVG("Remove Ads", "No more ads",
         PurchaseID.ItemID.removead.ToString(),
         new PurchaseWithMarket(PurchaseID.BUILD_ID + PurchaseID.ItemID.removead.ToString(), 0.99));
 

@@ -75,6 +75,11 @@ public class GameplayTests : PlayerTest
         Do("tap Play", "wait 1");
         Assert.False(Tutorial.isInTutorial);
         Assert.Null(Find("HideTutorial"));
+
+        Do("tap Pause", "tap Home", "tap Settings", "wait 1", "tap Help", "wait 1");
+        Assert.True(Tutorial.isInTutorial);
+        Assert.NotNull(Find("HideTutorial"));
+        Assert.Null(Find("Help"));
     }
 
     [Fact]

@@ -11,7 +11,7 @@ using UnityEngine.UI;
 public static class Player
 {
     /// <summary>Seconds the game runs after a tap, a swipe or the back key.</summary>
-    public const float AfterInput = .5f;
+    const float AfterInput = .5f;
 
     public static void Main()
     {

@@ -167,7 +167,7 @@ static class Scenes
         menuPanel[0].tag = "Play";
         menuPanel[menuPanel.Length - 1].tag = "RemoveAd";
 
-        var settingsRoot = Obj("SettingsPanel", canvas);
+        var settingsRoot = Obj("SettingsPanel", menuRoot);
         GameObject music = null;
         music = Btn("ToggleMusic", settingsRoot, null, false, () => handlers.ButtonPressed(music),
             () => handlers.ButtonPressedEndedWithoutSound(music), () => handlers.ToggleMusic(sounds.musicLabel));
@@ -179,14 +179,14 @@ static class Scenes
             MenuBtn(handlers, "Restore", settingsRoot, "restore", handlers.Restore, false),
             MenuBtn(handlers, "Back", settingsRoot, "back", handlers.Back, false),
         };
-        var cloudRoot = Obj("CloudServicesPanel", canvas);
+        var cloudRoot = Obj("CloudServicesPanel", menuRoot);
         var cloudPanel = new[]
         {
             MenuBtn(handlers, "ShowLoeaderboard", cloudRoot, "leaderboard", handlers.ShowLoeaderboard, false),
             MenuBtn(handlers, "ShowAchievement", cloudRoot, "achievement", handlers.ShowAchievement, false),
             MenuBtn(handlers, "Back", cloudRoot, "back", handlers.Back, false),
         };
-        var facebookRoot = Obj("FacebookOptionsPanel", canvas);
+        var facebookRoot = Obj("FacebookOptionsPanel", menuRoot);
         var facebookPanel = new[]
         {
             MenuBtn(handlers, "Like", facebookRoot, "share", handlers.Like, false),

@@ -29,7 +29,7 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.UI
 {
-    public class Image : Behaviour
+    public class Image : Component
     {
         public Sprite sprite;
         public Color color = Color.white;
@@ -37,12 +37,12 @@ namespace UnityEngine.UI
         public Material material = new Material();
     }
 
-    public class Text : Behaviour
+    public class Text : Component
     {
         public string text = string.Empty;
     }
 
-    public class Button : Behaviour
+    public class Button : Component
     {
         public UnityEvent onClick = new UnityEvent();
     }

@@ -95,7 +95,8 @@ namespace UnityEngine
             if (building) built.Add(go);
         }
 
-        internal static void Load(string name)
+        /// <summary>Destroys the objects not kept alive and builds the named scene.</summary>
+        public static void LoadNow(string name)
         {
             foreach (var go in objects.Where(o => !o.transform.Root.gameObject.keep).ToList())
             {
@@ -107,8 +108,6 @@ namespace UnityEngine
             Print("scene " + name);
             Build(scenes[name]);
         }
-
-        public static void LoadNow(string name) { Load(name); }
 
         internal static void LoadLevel(string name) { sceneToLoad = name; }
         internal static string SceneName(int index) { return sceneNames[index]; }
@@ -187,7 +186,7 @@ namespace UnityEngine
             {
                 var name = sceneToLoad;
                 sceneToLoad = null;
-                Load(name);
+                LoadNow(name);
             }
         }
 

@@ -163,13 +163,8 @@ namespace UnityEngine
         }
     }
 
-    public class Behaviour : Component
-    {
-        public bool enabled = true;
-    }
-
     /// <summary>Calls the scripts' messages (Awake, OnEnable, Start, Update, OnDisable) by name, as Unity does.</summary>
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
         internal bool awoken, enabledCalled, started;
