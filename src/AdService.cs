@@ -12,7 +12,6 @@ public class AdService : MonoBehaviour
     public static int INCENTIVIZE_INTERVAL_COUNT;
     public static int MAX_FREQUENCY_PER_INCENTIVIZE_AD = 3;
 
-    private const string ADS_REMOVED_KEY = "adsRemoved";
     private const string BANNER_ID = "ca-app-pub-banner";
     private const string INTERSTITIAL_ID = "ca-app-pub-interstitial";
     private const string REWARDED_VIDEO_ID = "ca-app-pub-rewarded-video";
@@ -72,7 +71,6 @@ public class AdService : MonoBehaviour
 
     public static void RemoveAds()
     {
-        PlayerPrefs.SetInt(ADS_REMOVED_KEY, 1);
         if (banner != null)
         {
             banner.Destroy();
@@ -92,7 +90,7 @@ public class AdService : MonoBehaviour
 
     static bool IsAdsRemoved()
     {
-        return PlayerPrefs.GetInt(ADS_REMOVED_KEY) == 1 || IStore.CheckItem(PurchaseID.ItemID.removead.ToString());
+        return IStore.CheckItem(PurchaseID.ItemID.removead.ToString());
     }
 
     void OnVideoRewarded(object sender, Reward reward)

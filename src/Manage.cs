@@ -53,6 +53,7 @@ public class Manage : MonoBehaviour
     void StartRun()
     {
         GlobalData.isGameOver = false;
+        Difficulty.isExecuted = false;
         isFirstSwiped = false;
         runStartTime = Time.time;
         ScoreManager.Instance.score.text = GlobalData.score.ToString();
@@ -105,6 +106,7 @@ public class Manage : MonoBehaviour
         yield return new WaitForEndOfFrame();
         GlobalData.faultyTex = new Texture2D(Screen.width, Screen.height);
         GlobalData.faultyTex.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
+        GlobalData.faultyTex.Apply();
 
         Application.LoadLevel(CONSTANT.GAME_PLAY_SCENE);
     }

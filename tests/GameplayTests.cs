@@ -124,6 +124,19 @@ public class GameplayTests : PlayerTest
     }
 
     [Fact]
+    public void FourArrowsStillPassByThemselvesAfterARunLostOnThem()
+    {
+        PlayGame(0);
+        Difficulty.noOfArrow = 4;
+        Do("tap Play", "swipe up", "wait 2", "tap Play", "wait .5");
+        Assert.Equal(4, ArrowsShown("ArrowsA"));
+
+        Do("wait 1");
+        Assert.Equal(1, GlobalData.score);
+        Assert.Equal(0, ArrowsShown("ArrowsA"));
+    }
+
+    [Fact]
     public void ToggleMusicFlipsTheLabelAndSilencesTheSoundsAfterARestartToo()
     {
         Do("tap Settings", "wait 1");

@@ -85,8 +85,8 @@ public abstract class PlayerTest : IDisposable
     /// <summary>Taps Play and, on the first run ever, leaves the tutorial.</summary>
     protected void StartRun()
     {
-        Do("tap Play", "wait 1");
-        if (Find("HideTutorial") != null) Do("tap HideTutorial", "wait 1");
+        Do("tap Play", "wait .5");
+        if (Find("HideTutorial") != null) Do("tap HideTutorial", "wait .5");
     }
 
     /// <summary>Plays a run that scores the given points and ends on a wrong swipe.</summary>

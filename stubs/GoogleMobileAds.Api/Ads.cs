@@ -41,11 +41,7 @@ namespace GoogleMobileAds.Api
         }
     }
 
-    public class Reward : EventArgs
-    {
-        public string Type;
-        public double Amount;
-    }
+    public class Reward : EventArgs { }
 
     public class RewardBasedVideoAd
     {
@@ -63,7 +59,7 @@ namespace GoogleMobileAds.Api
         {
             loaded = false;
             Engine.Print("ad rewarded video shown" + (closesEarly ? ", closed early" : ", watched"));
-            if (!closesEarly) OnAdRewarded?.Invoke(this, new Reward { Type = "life", Amount = 1 });
+            if (!closesEarly) OnAdRewarded?.Invoke(this, new Reward());
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
     }

@@ -83,9 +83,9 @@ public static class Player
         var from = new Vector3(Screen.width / 2, Screen.height / 2, 0);
         var drag = direction == "up" ? new Vector3(0, 300, 0) : direction == "down" ? new Vector3(0, -300, 0)
             : direction == "left" ? new Vector3(-300, 0, 0) : new Vector3(300, 0, 0);
-        Input.SetMouse(true, true, false, from);
+        Input.SetMouse(true, false, from);
         Engine.Frame();
-        Input.SetMouse(false, false, true, from + drag);
+        Input.SetMouse(false, true, from + drag);
     }
 
     /// <summary>Prints the objects a person can see: texts, buttons, images and arrows on the screen.</summary>

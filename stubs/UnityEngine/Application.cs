@@ -101,6 +101,9 @@ namespace UnityEngine
         /// <summary>Captures the screen, which is blank without a renderer.</summary>
         public void ReadPixels(Rect source, int destX, int destY) { png = null; }
 
+        /// <summary>Has nothing to upload: there is no renderer.</summary>
+        public void Apply() { }
+
         public byte[] EncodeToPNG()
         {
             return png ?? (png = BlankPng(width, height));
@@ -178,18 +181,17 @@ namespace UnityEngine
     /// <summary>The player sets the mouse and the keys for one frame.</summary>
     public static class Input
     {
-        static bool down, held, up;
+        static bool down, up;
         static KeyCode key;
         public static Vector3 mousePosition { get; private set; }
 
         public static bool GetMouseButtonDown(int button) { return down; }
-        public static bool GetMouseButton(int button) { return held; }
         public static bool GetMouseButtonUp(int button) { return up; }
         public static bool GetKeyDown(KeyCode code) { return key == code; }
 
-        public static void SetMouse(bool buttonDown, bool buttonHeld, bool buttonUp, Vector3 position)
+        public static void SetMouse(bool buttonDown, bool buttonUp, Vector3 position)
         {
-            down = buttonDown; held = buttonHeld; up = buttonUp;
+            down = buttonDown; up = buttonUp;
             mousePosition = position;
         }
 

@@ -22,7 +22,6 @@ namespace UnityEngine
         }
 
         public static bool operator !=(Object a, Object b) { return !(a == b); }
-        public static implicit operator bool(Object o) { return !(o == null); }
         public override bool Equals(object other) { return other is Object o ? this == o : other is null && Destroyed; }
         public override int GetHashCode() { return base.GetHashCode(); }
 
@@ -114,7 +113,6 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         internal override bool Destroyed { get { return destroyed || gameObject.destroyed; } }
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } }
         public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
 
         internal Component CloneTo(GameObject go)
@@ -126,7 +124,7 @@ namespace UnityEngine
         }
     }
 
-    public enum Space { World, Self }
+    public enum Space { Self }
 
     public class Transform : Component, IEnumerable
     {

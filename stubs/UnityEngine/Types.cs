@@ -26,7 +26,6 @@ namespace UnityEngine
             return a + (b - a) * t;
         }
 
-        public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
     }
 
     /// <summary>A rotation kept as its Euler angles, which is all the game reads and writes.</summary>
@@ -51,8 +50,7 @@ namespace UnityEngine
 
     public struct Rect
     {
-        public float x, y, width, height;
-        public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+        public Rect(float x, float y, float width, float height) { }
     }
 
     public static class Time
@@ -84,12 +82,11 @@ namespace UnityEngine
 
     public enum KeyCode { None, Escape }
 
-    public enum SystemLanguage { English, Chinese, Portuguese, Indonesian, Korean, Italian, Dutch, German, Japanese, Spanish, Swedish, Russian, Hebrew, Turkish, Vietnamese, Arabic, Romanian, Polish, Greek, French, Unknown }
+    public enum SystemLanguage { English }
 
     public class Sprite : Object
     {
-        public Texture2D texture;
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture }; }
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite(); }
     }
 
     public class Material : Object
