@@ -25,7 +25,6 @@ namespace UnityEngine
             t = Math.Clamp(t, 0, 1);
             return a + (b - a) * t;
         }
-
     }
 
     /// <summary>A rotation kept as its Euler angles, which is all the game reads and writes.</summary>
