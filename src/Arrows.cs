@@ -91,10 +91,10 @@ public class Arrows : MonoBehaviour
 
     private void ShowArrow(int index, bool rightDirection=true)
     {
-        arrows[index].SetActive(true);
         if (rightDirection == false) {
             TriggerForWrongDirection(arrows[index]);
         }
+        arrows[index].SetActive(true);
     }
 
     private int GetRandomIndex(bool[] excluded)
@@ -116,7 +116,7 @@ public class Arrows : MonoBehaviour
         if (x >= y) {
             return true;
         }
-        return Random.Range(1, y+1) < x;
+        return Random.Range(1, y+1) <= x;
     }
 
     private void Show2Arrow () {

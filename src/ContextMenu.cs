@@ -167,8 +167,9 @@ public class ContextMenu : MonoBehaviour
                 StartCoroutine(OnHideToLeft(currentActivePanel));
                 // Hide and show run concurrently. When both finish, lastActivePanel and
                 // currentActivePanel have swapped, so repeated Back presses alternate between the
-                // same two panel sets.
-                StartCoroutine(OnShow(lastActivePanel));
+                // same two panel sets. Before the first hide finishes, the menu is the set that
+                // hides.
+                StartCoroutine(OnShow(lastActivePanel ?? menuPanel));
             }
             else
             {

@@ -16,7 +16,7 @@ public class DontTap : MonoBehaviour {
             StartCoroutine(Action.ZoomTo(gameObject, new Vector2(1.4f, 1.4f), 0.1f));
             yield return Wait.POINT_ONE_SECOND;
             StartCoroutine(Action.ZoomTo(gameObject, new Vector2(1f, 1f), 0.1f));
-            yield return null;
+            yield return Wait.POINT_ONE_SECOND;
         }
     }
 }

@@ -3,7 +3,7 @@ using Soomla.Store;
 
 /// <summary>
 /// Bridges Soomla store events to the pop-up and progress UI; handlers are attached in Start and
-/// never removed.
+/// removed in OnDestroy.
 /// </summary>
 public class IStoreEvents : MonoBehaviour
 {
@@ -25,6 +25,16 @@ public class IStoreEvents : MonoBehaviour
         if (!SoomlaStore.Initialized)
             SoomlaStore.Initialize(new IStoreCredits());
 	}
+
+    void OnDestroy ()
+    {
+        StoreEvents.OnSoomlaStoreInitialized -= OnSoomlaStoreInitialized;
+
+        StoreEvents.OnItemPurchaseStarted -= OnItemPurchaseStarted;
+        StoreEvents.OnItemPurchased -= OnItemPurchased;
+        StoreEvents.OnMarketPurchaseCancelled -= OnMarketPurchaseCancelled;
+        StoreEvents.OnUnexpectedStoreError -= OnUnexpectedStoreError;
+    }
 
     /// <summary>
     /// The static flag keeps restore handlers attached once per process, so repeated calls never

@@ -161,11 +161,11 @@ public class Localize : MonoBehaviour
         PlayerPrefs.SetString(LANGUAGE_KEY, currentLanguage);
 
         // Empty lines are dropped, so blank lines in a file are ignored.
-        string[] allText = new string[this.GetAllText().Split(new string[] {System.Environment.NewLine}, System.StringSplitOptions.RemoveEmptyEntries).Length];
+        string[] allText = new string[this.GetAllText().Split(new string[] {"\r\n", "\n"}, System.StringSplitOptions.RemoveEmptyEntries).Length];
 
         for(int k = 0; k < allText.Length; k++)
         {
-            allText[k] = GetAllText().Split(new string[] {System.Environment.NewLine}, System.StringSplitOptions.RemoveEmptyEntries)[k];
+            allText[k] = GetAllText().Split(new string[] {"\r\n", "\n"}, System.StringSplitOptions.RemoveEmptyEntries)[k];
         }
 
         for(int i = 0; i < allText.Length; i++)
@@ -190,8 +190,7 @@ public class Localize : MonoBehaviour
 
     public string GetTextWithVariableKey(string key)
     {
-        // Always yields the lambda's captured name "key", not the argument's value.
-        string gitKey = GetMemberName(() => key);
+        string gitKey = key;
         Debug.Log(gitKey);
         return currentLanguageKeyPair[gitKey];
     }
@@ -233,8 +232,7 @@ public class Localize : MonoBehaviour
 
     private string GetPath()
     {
-        // No separator is added between the folder and the file name.
-        return Application.persistentDataPath + currentLanguage + ".csv";
+        return Application.persistentDataPath + "/" + currentLanguage + ".csv";
     }
 }
 

@@ -191,6 +191,7 @@ public class Notification : MonoBehaviour
         this.isShowing = false;
         UITextArea.gameObject.SetActive (true);
         reviveTimer.SetActive (false);
+        videoAdIcon.SetActive (false);
         isClicked = false;
         yield return null;
     }

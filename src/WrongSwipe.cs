@@ -17,7 +17,7 @@ public class WrongSwipe : MonoBehaviour
             StartCoroutine(Action.ZoomTo(gameObject, new Vector2(1.2f, 1.2f), .2f));
             yield return Wait.POINT_TWO_SECOND;
             StartCoroutine(Action.ZoomTo(gameObject, new Vector2(.8f, .8f), .2f));
-            yield return null;
+            yield return Wait.POINT_TWO_SECOND;
         }
     }
 }

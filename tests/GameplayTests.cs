@@ -157,6 +157,11 @@ public class GameplayTests : PlayerTest
     [Fact]
     public void BackReturnsToTheLastPanelsAndTheBackKeyAsksBeforeQuitting()
     {
+        // Back while the menu is still sliding away.
+        Do("tap Settings", "wait .5", "tap Back", "wait 1.5");
+        Assert.NotNull(Find("Play"));
+        Assert.Null(Find("Help"));
+
         Do("tap Settings", "wait 1");
         Assert.Null(Find("Play"));
         Assert.NotNull(Find("Help"));
@@ -173,14 +178,38 @@ public class GameplayTests : PlayerTest
     }
 
     [Fact]
-    public void WrongDirectionTimeComesOneTimeInWrongDirectionFrequency()
+    public void WrongDirectionTimeComesOneTimeInWrongDirectionFrequencyAndTurnsXArrowsOutOfY()
     {
         StartRun();
         var arrows = Manage.rootArrowObjects[0].GetComponent<Arrows>();
         var isItWrongDirectionTime = typeof(Arrows).GetMethod("IsItWrongDirectionTime", BindingFlags.Instance | BindingFlags.NonPublic);
+        var trueXTimesOutOfYTimes = typeof(Arrows).GetMethod("TrueXTimesOutOfYTimes", BindingFlags.Instance | BindingFlags.NonPublic);
 
         int times = Enumerable.Range(0, 4000).Count(i => (bool)isItWrongDirectionTime.Invoke(arrows, null));
+        int turned = Enumerable.Range(0, 4000).Count(i => (bool)trueXTimesOutOfYTimes.Invoke(arrows, new object[] { 1, 4 }));
 
         Assert.InRange(times, 850, 1150);
+        Assert.InRange(turned, 850, 1150);
+    }
+
+    [Fact]
+    public void AnArrowTurnsTheWrongWayInTheRoundThatTurnsIt()
+    {
+        StartRun();
+        GlobalData.wrongDirectionFrequency = 1;
+        int turned = 0;
+        // A round of four arrows passes after a second; a swipe right in the half second after
+        // it would end the run.
+        while (GlobalData.score < 6 && GlobalData.isInGamePlay)
+        {
+            Do(Free() == null ? "wait 2" : "swipe " + Free());
+            foreach (var arrow in Engine.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Arrow>()).Where(a => a != null))
+            {
+                Assert.False(arrow.triggerToShowWrongDirection);
+                if (arrow.arrowSign.ToString() != arrow.name) turned++;
+            }
+        }
+        Assert.Equal(6, GlobalData.score);
+        Assert.NotEqual(0, turned);
     }
 }

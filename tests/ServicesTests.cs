@@ -78,6 +78,17 @@ public class ServicesTests : PlayerTest
     }
 
     [Fact]
+    public void NoToTheReviveOfferLeavesNoVideoIconOnTheNextPopUp()
+    {
+        ThirdGameOver();
+        Assert.NotNull(Find("VideoAdIcon"));
+        Do("tap Cancel", "wait 1", "back");
+
+        Assert.Equal("EXIT", TextOf("Title"));
+        Assert.Null(Find("VideoAdIcon"));
+    }
+
+    [Fact]
     public void AVideoClosedEarlySaysSoAndTheGameOverScreenStays()
     {
         RewardBasedVideoAd.closesEarly = true;

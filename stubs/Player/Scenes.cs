@@ -81,6 +81,7 @@ static class Scenes
         notify.reviveTimer = Obj("ReviveTimer", box, false);
         notify.reviveTimer.AddComponent<Loading>();
         notify.videoAdIcon = Obj("VideoAdIcon", box, false);
+        notify.videoAdIcon.AddComponent<Image>();
 
         Obj("JSONService").AddComponent<JSONService>();
 
