@@ -22,7 +22,7 @@ public class Arrow : MonoBehaviour {
     void OnEnable () {
         arrowSign = defaultArrowSign;
         modelArrow.transform.localRotation = Quaternion.Euler(new Vector3(0,0,0));
-        ChangeRotattionRandomely();
+        ChangeRotationRandomly();
         if (arrowSign == ArrowSign.UP) {
             Singleton<Manage>.Instance.UP = true;
         }
@@ -37,7 +37,7 @@ public class Arrow : MonoBehaviour {
         }
     }
 
-    void ChangeRotattionRandomely () {
+    void ChangeRotationRandomly () {
         // Show WrongDirection
         if (triggerToShowWrongDirection) {
             triggerToShowWrongDirection = false;

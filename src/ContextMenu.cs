@@ -205,7 +205,7 @@ public class ContextMenu : MonoBehaviour
 
     public void HideGamePlayUI()
     {
-        StartCoroutine(OnHidigGamePlayUI());
+        StartCoroutine(OnHidingGamePlayUI());
     }
 
     public void ShowFacebookOptions()
@@ -312,7 +312,7 @@ public class ContextMenu : MonoBehaviour
         }
     }
 
-    IEnumerator OnHidigGamePlayUI()
+    IEnumerator OnHidingGamePlayUI()
     {
         // Hiding covers every element, including the tutorial one. Each item dips to y = 534
         // before it leaves for y = 893.
