@@ -40,7 +40,7 @@ public class Arrows : MonoBehaviour
         if (Singleton<Difficulty>.Instance.wrongDirectionFrequency.ContainsKey(GlobalData.score)) {
             GlobalData.wrongDirectionFrequency = Singleton<Difficulty>.Instance.wrongDirectionFrequency[GlobalData.score];
         }
-        return Random.Range(1, GlobalData.wrongDirectionFrequency + 1) == 1;;
+        return Random.Range(1, GlobalData.wrongDirectionFrequency + 1) == 1;
     }
 
     private void GetMaxArrowForWrongDirection () {

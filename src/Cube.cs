@@ -36,7 +36,7 @@ public class Cube : MonoBehaviour {
     public IEnumerator ChangingColor () {
         float t = 0.0f;
         while (t < 1) {
-            t += Time.deltaTime/changeColorDuration;;
+            t += Time.deltaTime/changeColorDuration;
             material.color = Color.Lerp(material.color, Colors.RGBA((int)ColorList.instance.list[currentIndex][0],
                                                             (int)ColorList.instance.list[currentIndex][1],
                                                             (int)ColorList.instance.list[currentIndex][2],

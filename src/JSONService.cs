@@ -61,7 +61,7 @@ public class JSONService : MonoBehaviour
 			for (int i = 0; i < jsonNode.Count; i ++)
 			{
 				// Index 2 of each game entry is the image name; GetURL reads index 3.
-				string imageName = (string)jsonNode[i][2];
+				string imageName = jsonNode[i][2];
 				StartCoroutine(DownloadImage(imageName, (done) => 
 				{
 					if (done)
@@ -91,7 +91,7 @@ public class JSONService : MonoBehaviour
 		
 					for (int i = 0; i < jsonNode.Count; i ++)
 					{
-						string imageName = (string)jsonNode[i][2];
+						string imageName = jsonNode[i][2];
 						StartCoroutine(DownloadImage(imageName, (done) => 
 						{
 							if (done)
@@ -140,7 +140,7 @@ public class JSONService : MonoBehaviour
 
 	public static string GetURL(SimpleJSON.JSONNode jsonNode)
 	{
-		return (string)jsonNode[3];
+		return jsonNode[3];
 	}
 	
 	private void Save(byte[] bytes, string fileName)

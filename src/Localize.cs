@@ -190,9 +190,8 @@ public class Localize : MonoBehaviour
 
     public string GetTextWithVariableKey(string key)
     {
-        string gitKey = key;
-        Debug.Log(gitKey);
-        return currentLanguageKeyPair[gitKey];
+        Debug.Log(key);
+        return currentLanguageKeyPair[key];
     }
 
     /// <summary>
@@ -226,8 +225,8 @@ public class Localize : MonoBehaviour
     private string GetAllText()
     {
         // Returns null and throws on .text if no TextAsset exists for the current language.
-        TextAsset BinaryData = Resources.Load("Languages/" + currentLanguage) as TextAsset;
-        return BinaryData.text;
+        TextAsset textAsset = Resources.Load("Languages/" + currentLanguage) as TextAsset;
+        return textAsset.text;
     }
 
     private string GetPath()

@@ -16,12 +16,12 @@ public class MoreGames : MonoBehaviour
         for (int i = 0; i < games.Count; i++)
         {
             var gameCell = (GameObject)Instantiate(cell);
-            gameCell.name = (string)games[i][0];
+            gameCell.name = games[i][0];
             gameCell.transform.parent = content.transform;
             gameCell.GetComponent<GamesCell>().url = JSONService.GetURL(games[i]);
             Texture2D icon = JSONService.LoadImage((string)games[i][2] + ".png");
             gameCell.GetComponent<Image>().sprite = Sprite.Create(icon, new Rect(0, 0, icon.width, icon.height), new Vector2(.5f, .5f));
-            gameCell.transform.Find("Name").GetComponent<Text>().text = (string)games[i][0];
+            gameCell.transform.Find("Name").GetComponent<Text>().text = games[i][0];
         }
     }
 }

@@ -13,8 +13,8 @@ public class RateApp : MonoBehaviour {
         // A stored 1 means the prompt was already shown; it is never asked again.
         if (PlayerPrefs.GetInt (REVIEW_KEY) == 0) {
             // int.Parse throws if the stat string is not a number.
-            int total_game_played = int.Parse(Stat.GetTotalGamePlayed ());
-            if (total_game_played >= 20) {
+            int totalGamePlayed = int.Parse(Stat.GetTotalGamePlayed ());
+            if (totalGamePlayed >= 20) {
                 isNeedToShow = true;
                 ShowReview ();
             }
